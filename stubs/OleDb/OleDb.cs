@@ -71,7 +71,6 @@ namespace System.Data.OleDb
         public OleDbConnection(string connectionString)
         {
             this.connectionString = connectionString;
-            State = ConnectionState.Closed;
         }
 
         public ConnectionState State { get; private set; }
