@@ -24,7 +24,7 @@ namespace DataCenter
             try
             {
 
-                OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
+                using OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
                 if (sqlConn.State == ConnectionState.Closed)
                 {
                     sqlConn.Open();
@@ -32,7 +32,7 @@ namespace DataCenter
                 // L_DateTime is not written here, yet IsWebErrSendEmail and GetLog read it, so the
                 // table must fill it in when a row is inserted.
                 string sql = "insert into CheckWebLog(L_Email,L_WebName,L_WebURL,L_State,L_Type,L_DistinguishStr) values(@L_Email,@L_WebName,@L_WebURL,@L_State,@L_Type,@L_DistinguishStr)";
-                OleDbCommand sqlCmd = new OleDbCommand(sql, sqlConn);
+                using OleDbCommand sqlCmd = new OleDbCommand(sql, sqlConn);
                 // OLE DB binds parameters by position, not by name. The index order of the values
                 // below must follow the column order in the insert text. The names given here have
                 // no effect on binding.
@@ -81,7 +81,7 @@ namespace DataCenter
         {
             try
             {
-                OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
+                using OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
                 if (sqlConn.State == ConnectionState.Closed)
                 {
                     sqlConn.Open();
@@ -89,7 +89,7 @@ namespace DataCenter
                 // The newest L_ID is taken across all sites, so it only stands for this site's
                 // just-written log when AddLog for this URL ran immediately before.
                 string sqlmax = string.Format("select max(L_ID) from CheckWebLog");
-                OleDbCommand sqlCmdmmax = new OleDbCommand(sqlmax, sqlConn);
+                using OleDbCommand sqlCmdmmax = new OleDbCommand(sqlmax, sqlConn);
                 object retmax = sqlCmdmmax.ExecuteScalar();
                 //检查最近的两次记录，是否是连续的错误
 
@@ -99,7 +99,7 @@ namespace DataCenter
                 // GetShowtypeSql.
                 string sql = "select top 1 L_ID "
                     +" from CheckWebLog where L_WebURL=@L_WebURL and L_Type>0 and L_DateTime>dateadd('n',-"+ (scanint+1) +",now()) and L_ID<>@L_ID";
-                OleDbCommand sqlCmd = new OleDbCommand(sql, sqlConn);
+                using OleDbCommand sqlCmd = new OleDbCommand(sql, sqlConn);
                 sqlCmd.Parameters.Add("@L_WebURL", OleDbType.VarChar);
                 sqlCmd.Parameters.Add("@L_ID", OleDbType.Integer);
                 sqlCmd.Parameters[0].Value = L_WebUR;
@@ -141,7 +141,7 @@ namespace DataCenter
         {
             try
             {
-                OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
+                using OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
                 if (sqlConn.State == ConnectionState.Closed)
                 {
                     sqlConn.Open();
@@ -150,7 +150,7 @@ namespace DataCenter
                 // column.
                 string sql = string.Format("select L_ID,L_Type,L_DateTime,L_Email,L_WebName,L_WebURL,L_State,L_Sendif"
                     +" from CheckWebLog where L_Type in ({0}) order by "+ orderby +" desc", GetShowtypeSql(showtype));
-                OleDbDataAdapter sqlCmd = new OleDbDataAdapter(sql, sqlConn);
+                using OleDbDataAdapter sqlCmd = new OleDbDataAdapter(sql, sqlConn);
                 DataSet dss = new DataSet();
                 
                     //命令填充到dateset中
@@ -184,13 +184,13 @@ namespace DataCenter
              // least one matched, and false when none matched or on error.
              try
              {
-                 OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
+                 using OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
                  if (sqlConn.State == ConnectionState.Closed)
                  {
                      sqlConn.Open();
                  }
                  string sql = "Update  CheckWebLog Set L_Sendif=@L_Sendif where L_WebURL=@L_WebURL and L_DistinguishStr=@L_DistinguishStr";
-                 OleDbCommand sqlCmd = new OleDbCommand(sql, sqlConn);
+                 using OleDbCommand sqlCmd = new OleDbCommand(sql, sqlConn);
                  // Null arguments become empty strings, so a null URL matches only rows stored
                  // with an empty URL.
                  sqlCmd.Parameters.AddWithValue("@L_Sendif", emailstate ?? string.Empty);

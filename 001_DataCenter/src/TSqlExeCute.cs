@@ -20,7 +20,7 @@ namespace DataCenter
             // give false.
             try
             {
-                OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
+                using OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
 
                 //创建数据库连接对象
                 if (sqlConn.State == ConnectionState.Closed)
@@ -30,7 +30,7 @@ namespace DataCenter
                 }
 
                 //创建命令执行对象
-                OleDbCommand sqlCmd = new OleDbCommand(SqlTxt, sqlConn);
+                using OleDbCommand sqlCmd = new OleDbCommand(SqlTxt, sqlConn);
 
                 // The SQL text runs as given, so callers must build it only from validated values.
                 int ret = sqlCmd.ExecuteNonQuery();
@@ -97,7 +97,7 @@ namespace DataCenter
             try
             {
                 //创建数据库连接
-                OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
+                using OleDbConnection sqlConn = new OleDbConnection(Conn.Connstr);
 
                 //判断连接状态
                 if (sqlConn.State == ConnectionState.Closed)
@@ -106,7 +106,7 @@ namespace DataCenter
                 }
 
                 //创建数据集对象
-                OleDbDataAdapter sqlCmd = new OleDbDataAdapter(SqlTxt, sqlConn);
+                using OleDbDataAdapter sqlCmd = new OleDbDataAdapter(SqlTxt, sqlConn);
                 DataSet dss = new DataSet();
                 
                     //命令填充到dateset中

@@ -22,7 +22,7 @@ namespace DataCenter
                 return null;
             }
             string sql = "select * from WebUrl where wID="+id;
-            return TSqlExeCute.RetDataSet(sql).Tables[0];
+            return TSqlExeCute.RetDataSet(sql)?.Tables[0];
         }
         /// <summary>
         /// 新增或者修改网页

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using ClassLibrary;
 using DataCenter;
@@ -28,6 +29,13 @@ namespace DataCenter.Tests
             return found.Tables[0].Rows[0][0].ToString();
         }
 
+        // The handles this process holds on the database file, counted from /proc.
+        private static int OpenDatabaseHandles()
+        {
+            string database = Path.Combine(AppContext.BaseDirectory, "DATA", "configdada.mdb");
+            return Directory.GetFiles("/proc/self/fd").Count(fd => new FileInfo(fd).LinkTarget == database);
+        }
+
         private static DataRow[] LogRows(int showtype, string url)
         {
             return CheckWebLog.GetLog("L_ID", showtype).Rows.Cast<DataRow>().Where(r => (string)r["L_WebURL"] == url).ToArray();
@@ -53,10 +61,21 @@ namespace DataCenter.Tests
         }
 
         [Fact]
-        public void GetWebInfo_NullOrNonNumericId_ReturnsNull()
+        public void GetWebInfo_NullOrNonNumericIdOrFailedQuery_ReturnsNull()
         {
             Assert.Null(WebUrl.GetWebInfo(null));
             Assert.Null(WebUrl.GetWebInfo("1 or 1=1"));
+
+            string connstr = Conn.Connstr;
+            Conn.Connstr = "Data Source=" + Path.Combine(AppContext.BaseDirectory, "missing", "configdada.mdb");
+            try
+            {
+                Assert.Null(WebUrl.GetWebInfo(1));
+            }
+            finally
+            {
+                Conn.Connstr = connstr;
+            }
         }
 
         [Fact]
@@ -71,6 +90,23 @@ namespace DataCenter.Tests
             string kept = AddPage(Unique());
             Assert.False(WebUrl.DelWebInfo(kept + ",x"));
             Assert.Single(WebUrl.GetWebInfo(kept).Rows);
+        }
+
+        [Fact]
+        public void RetBoolAndRetDataSet_FailuresGiveFalseOrNullAndReleaseTheConnection()
+        {
+            string id = AddPage(Unique());
+            int handles = OpenDatabaseHandles();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.False(TSqlExeCute.RetBool("insert into WebUrl(wID) values(" + id + ")"));
+            }
+            Assert.Equal(handles, OpenDatabaseHandles());
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Null(TSqlExeCute.RetDataSet("select * from NoSuchTable"));
+            }
+            Assert.Equal(handles, OpenDatabaseHandles());
         }
 
         [Fact]
