@@ -97,6 +97,8 @@ namespace DataCenter.Tests
         {
             string id = AddPage(Unique());
             int handles = OpenDatabaseHandles();
+            // Each failure runs twice: a leaked connection keeps the pooled handle, so only the
+            // next open shows as one more.
             for (int i = 0; i < 2; i++)
             {
                 Assert.False(TSqlExeCute.RetBool("insert into WebUrl(wID) values(" + id + ")"));
