@@ -77,7 +77,7 @@ namespace DataCenter
         /// minutes, so a failure with no earlier failure in that window counts as mail-due. Any
         /// exception returns false, so no mail is sent.
         /// </summary>
-        public static bool IsWebErrSendEmail(string L_WebUR,int scanint)
+        public static bool IsWebErrSendEmail(string L_WebURL,int scanint)
         {
             try
             {
@@ -89,8 +89,8 @@ namespace DataCenter
                 // The newest L_ID is taken across all sites, so it only stands for this site's
                 // just-written log when AddLog for this URL ran immediately before.
                 string sqlmax = string.Format("select max(L_ID) from CheckWebLog");
-                using OleDbCommand sqlCmdmmax = new OleDbCommand(sqlmax, sqlConn);
-                object retmax = sqlCmdmmax.ExecuteScalar();
+                using OleDbCommand sqlCmdMax = new OleDbCommand(sqlmax, sqlConn);
+                object retmax = sqlCmdMax.ExecuteScalar();
                 //检查最近的两次记录，是否是连续的错误
 
                 if(retmax==null)return false;
@@ -102,13 +102,13 @@ namespace DataCenter
                 using OleDbCommand sqlCmd = new OleDbCommand(sql, sqlConn);
                 sqlCmd.Parameters.Add("@L_WebURL", OleDbType.VarChar);
                 sqlCmd.Parameters.Add("@L_ID", OleDbType.Integer);
-                sqlCmd.Parameters[0].Value = L_WebUR;
+                sqlCmd.Parameters[0].Value = L_WebURL;
                 sqlCmd.Parameters[1].Value = retmax;
 
                 object ret = sqlCmd.ExecuteScalar();
                 if (sqlConn.State == ConnectionState.Open)
                 {
-                    sqlCmdmmax.Dispose();
+                    sqlCmdMax.Dispose();
                     sqlConn.Close();
                     sqlConn.Dispose();
                     sqlCmd.Dispose();
@@ -150,18 +150,18 @@ namespace DataCenter
                 // column.
                 string sql = string.Format("select L_ID,L_Type,L_DateTime,L_Email,L_WebName,L_WebURL,L_State,L_Sendif"
                     +" from CheckWebLog where L_Type in ({0}) order by "+ orderby +" desc", GetShowtypeSql(showtype));
-                using OleDbDataAdapter sqlCmd = new OleDbDataAdapter(sql, sqlConn);
+                using OleDbDataAdapter sqlAdapter = new OleDbDataAdapter(sql, sqlConn);
                 DataSet dss = new DataSet();
                 
                     //命令填充到dateset中
-                    sqlCmd.Fill(dss);
+                    sqlAdapter.Fill(dss);
 
                 if (sqlConn.State == ConnectionState.Open)
                 {
                     sqlConn.Close();
                     sqlConn.Dispose();
                     dss.Dispose();
-                    sqlCmd.Dispose();
+                    sqlAdapter.Dispose();
                 }
                 return dss.Tables[0];
             }

@@ -106,18 +106,18 @@ namespace DataCenter
                 }
 
                 //创建数据集对象
-                using OleDbDataAdapter sqlCmd = new OleDbDataAdapter(SqlTxt, sqlConn);
+                using OleDbDataAdapter sqlAdapter = new OleDbDataAdapter(SqlTxt, sqlConn);
                 DataSet dss = new DataSet();
                 
                     //命令填充到dateset中
-                    sqlCmd.Fill(dss);
+                    sqlAdapter.Fill(dss);
 
                 if (sqlConn.State == ConnectionState.Open)
                 {
                     sqlConn.Close();
                     sqlConn.Dispose();
                     dss.Dispose();
-                    sqlCmd.Dispose();
+                    sqlAdapter.Dispose();
                 }
 
                 // Tables stay readable after Dispose, since disposing a DataSet does not clear its
