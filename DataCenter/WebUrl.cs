@@ -52,9 +52,9 @@ namespace DataCenter
             }
             // Null fields are stored as empty strings.
             return TSqlExeCute.RetBool(sql,
-                new OleDbParameter("@wName", (object)weburls.wName ?? string.Empty),
-                new OleDbParameter("@wValues", (object)weburls.wValues ?? string.Empty),
-                new OleDbParameter("@wEmail", (object)weburls.wEmail ?? string.Empty));
+                new OleDbParameter("@wName", weburls.wName ?? string.Empty),
+                new OleDbParameter("@wValues", weburls.wValues ?? string.Empty),
+                new OleDbParameter("@wEmail", weburls.wEmail ?? string.Empty));
         }
         /// <summary>
         /// 删除网页
