@@ -6,7 +6,8 @@ using DataCenter;
 namespace Example
 {
     // Does the part of the program that uses this library: it points the settings at its own
-    // folder, where DATA/ lies, then calls each job once with values of its own.
+    // folder, where DATA/ lies, then adds, changes, reads and deletes pages, records checks and
+    // prints the log, with values of its own.
     public static class Program
     {
         public static void Main()

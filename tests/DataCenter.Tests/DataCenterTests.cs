@@ -10,9 +10,9 @@ using Xunit;
 namespace DataCenter.Tests
 {
     // One class, so that xunit runs these tests one after another against the one database file.
-    public class JobTests
+    public class DataCenterTests
     {
-        public JobTests()
+        public DataCenterTests()
         {
             Settings.Default.AppPath = AppContext.BaseDirectory.TrimEnd('/', '\\');
         }
